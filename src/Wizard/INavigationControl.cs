@@ -1,0 +1,19 @@
+using System;
+using Vector.DaVinci.ProjectMerge.LinqHelper;
+
+namespace Vector.DaVinci.Wizard
+{
+    /// <summary>
+    /// The wizard listens to Next and Previous and sets the two Enable flags to gate the buttons.
+    /// </summary>
+    interface INavigationControl
+    {
+        event GenericDelegates.Action Next;
+        event GenericDelegates.Action Previous;
+
+        bool EnableNext { get; set; }
+        bool EnablePrevious { get; set; }
+
+        event Action<IPage> ShowPage;
+    }  
+}
