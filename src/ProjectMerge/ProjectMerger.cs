@@ -193,9 +193,9 @@ namespace Vector.DaVinci.ProjectMerge
                             if (self.Developer.Path != null)
                             {
                                 PreconditionCheckResult.AddDetail(CheckPrecondition(
-                                    Preconditions.DevMinimumVersion, Resources.DEV_MINIMUM_VERSION, self.Developer.Path, () => GetDVDevApp() != null && GetDVDevApp().SupportsProjectMerge()));
+                                    Preconditions.DevVersion, Resources.DEV_MINIMUM_VERSION, self.Developer.Path, () => GetDVDevApp() != null && GetDVDevApp().SupportsProjectMerge()));
                             }
-                            PreconditionCheckResult.AddDetail(CheckPrecondition(Preconditions.DifferentProjectPath, Path.GetFullPath(this.Data.Self), Path.GetFullPath(this.Data.Other), () => Path.GetFullPath(this.Data.Self) != Path.GetFullPath(this.Data.Other)));
+                            PreconditionCheckResult.AddDetail(CheckPrecondition(Preconditions.Same, Path.GetFullPath(this.Data.Self), Path.GetFullPath(this.Data.Other), () => Path.GetFullPath(this.Data.Self) != Path.GetFullPath(this.Data.Other)));
                             PreconditionCheckResult.AddDetail(CheckPrecondition(Preconditions.DifferentProjectNames, Path.GetFileName(this.Data.Self), Path.GetFileName(this.Data.Other)));
                             PreconditionCheckResult.AddDetail(CheckPrecondition(Preconditions.SipDiffers, self.SIP.Value, other.SIP.Value));
                             PreconditionCheckResult.AddDetail(CheckPrecondition(Preconditions.SelectedEcuInstance, self.EcuInstance, other.EcuInstance));

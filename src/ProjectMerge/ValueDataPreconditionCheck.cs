@@ -10,5 +10,12 @@ namespace Vector.DaVinci.ProjectMerge
     internal class ValueDataPreconditionCheck : ValueCompareDataPreconditionCheck
     {
         public StringComparison StringComparision { get; set; }
+
+        public ValueDataPreconditionCheck(string name, string description, string help, string reason, PreconditionCheckType level,
+            LinqHelper.GenericDelegates.Func<ProjectMergeData, string> getValue,
+            LinqHelper.GenericDelegates.Func<ProjectMergeData, string> getOtherValue,
+            LinqHelper.GenericDelegates.Func<string, string, bool> check) : base(name, description, help, reason, level, getValue, getOtherValue, check)
+        {
+        }
     }
 }

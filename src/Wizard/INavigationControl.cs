@@ -1,5 +1,5 @@
 using System;
-using Vector.DaVinci.ProjectMerge.LinqHelper;
+using GenericDelegates = Vector.DaVinci.ProjectMerge.LinqHelper.GenericDelegates;
 
 namespace Vector.DaVinci.Wizard
 {

@@ -1,13 +1,17 @@
+using Vector.DaVinci.ProjectMerge;
+
 namespace Vector.DaVinci.ProjectMerge.Data
 {
     /// <summary>
-    /// Initial = 0 is the default for new results and for templates that set no Type.
+    /// Ok and Warning let the merge continue; Error does not. Initial means the check must wait for
+    /// other checks, and Failure means the check itself could not run.
     /// </summary>
     internal enum PreconditionCheckType
     {
-        Initial = 0,
-        Ok,
-        Error,
-        Warning
+        Ok,     // Precondition checked and is fine
+        Warning,// An optional Precondition is not Ok -> Warning, can be ignored
+        Initial,// Precondition checked but not ready to be checked now (dependences that have to be checked before)
+        Error,  // Precondition fails -> Error, cannot be ignored
+        Failure // Checking of the Precondition was not possible (error during check)
     }
 }

@@ -7,7 +7,7 @@ using Vector.DaVinci.ProjectMerge.Data;
 using Vector.DaVinci.ProjectMerge.Forms;
 using Vector.DaVinci.ProjectMerge.Properties;
 
-using Vector.DaVinci.ProjectMerge.LinqHelper;
+using GenericDelegates = Vector.DaVinci.ProjectMerge.LinqHelper.GenericDelegates;
 
 namespace Vector.DaVinci.ProjectMerge.Pages
 {
