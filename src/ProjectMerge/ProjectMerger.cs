@@ -641,8 +641,9 @@ namespace Vector.DaVinci.ProjectMerge
         }
 
         /// <summary>
-        /// The APIs are disposed before the recent list is saved. Per self project only the first
-        /// ten entries in list order are kept, and duplicates are written once.
+        /// The APIs are disposed before the recent list is saved. Per self project only the last
+        /// ten entries, the most recently merged, are kept in list order, and duplicates are written
+        /// once.
         /// </summary>
         public void Dispose()
         {
@@ -656,7 +657,8 @@ namespace Vector.DaVinci.ProjectMerge
             //Group by Self
             foreach (KeyValuePair<string, IEnumerable<ProjectMergeData>> keyValuePair in LinqHelper.Queries.GroupBy<string, ProjectMergeData>(RecentMergedProjects, rmp => rmp.Self))
             {
-                foreach (ProjectMergeData takenItem in LinqHelper.Queries.Take<ProjectMergeData>(keyValuePair.Value, 10))
+                foreach (ProjectMergeData takenItem in LinqHelper.Queries.Reverse<ProjectMergeData>(
+                    LinqHelper.Queries.Take<ProjectMergeData>(LinqHelper.Queries.Reverse<ProjectMergeData>(keyValuePair.Value), 10)))
                 {
                     if (!selection.Contains(takenItem))
                     {
