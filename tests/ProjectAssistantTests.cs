@@ -78,7 +78,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             {
                 var offered = new System.Collections.Generic.List<string>(projectMerger.GetRecentMergedProject());
                 Assert.Equal(10, offered.Count);
-                Assert.Equal(1, offered.FindAll(o => o == "other0.dpa").Count);
+                Assert.Single(offered.FindAll(o => o == "other0.dpa"));
             }
             using (var projectMerger = TestProjects.Merger(TestProjects.SampleSelf, null))
             {
