@@ -15,11 +15,6 @@ namespace Vector.DaVinci.ProjectMerge.Tests
         private static readonly string ConfiguratorLog = Path.Combine(Path.GetDirectoryName(TestProjects.Configurator), "Configurator.log");
         private static readonly string DeveloperLog = Path.Combine(Path.GetDirectoryName(TestProjects.DeveloperApi), "DVDevApp.log");
 
-        private static PreconditionCheckResult Detail(ProjectMerger projectMerger, string name)
-        {
-            return LinqHelper.Queries.FirstOrDefault(projectMerger.PreconditionCheckResult.Details, d => d.Name == name);
-        }
-
         [Fact]
         public void MergeEcuConfigurationStartsTheConfiguratorWithBothProjects()
         {
@@ -103,7 +98,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self", cfg: plainFile), TestProjects.Write("Other", cfg: plainFile)))
             {
                 Assert.Equal(PreconditionCheckType.Warning, projectMerger.CheckPreconditions());
-                Assert.Equal(PreconditionCheckType.Warning, Detail(projectMerger, "Compatible  DaVinci Configurator version").Type);
+                Assert.Equal(PreconditionCheckType.Warning, TestProjects.Detail(projectMerger.PreconditionCheckResult, "Compatible  DaVinci Configurator version").Type);
                 Assert.False(projectMerger.SupportsMergeECUConfiguration());
                 Assert.True(projectMerger.SupportsMergeSoftwareDesign());
             }
@@ -118,7 +113,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self", dev: developer), TestProjects.Write("Other", dev: developer)))
             {
                 Assert.Equal(PreconditionCheckType.Warning, projectMerger.CheckPreconditions());
-                Assert.Equal(PreconditionCheckType.Warning, Detail(projectMerger, "Compatible DaVinci Developer version").Type);
+                Assert.Equal(PreconditionCheckType.Warning, TestProjects.Detail(projectMerger.PreconditionCheckResult, "Compatible DaVinci Developer version").Type);
                 Assert.False(projectMerger.SupportsMergeSoftwareDesign());
                 Assert.True(projectMerger.SupportsMergeECUConfiguration());
                 projectMerger.MergeSoftwareDesign(false);

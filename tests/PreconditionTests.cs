@@ -11,11 +11,6 @@ namespace Vector.DaVinci.ProjectMerge.Tests
     /// </summary>
     public class PreconditionTests
     {
-        private static PreconditionCheckResult Detail(PreconditionCheckResult result, string name)
-        {
-            return LinqHelper.Queries.FirstOrDefault(result.Details, d => d.Name == name);
-        }
-
         [Fact]
         public void DataChecksExecuteOnTheProjects()
         {
@@ -65,7 +60,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self"), TestProjects.Write("Other", order: 2)))
             {
                 Assert.Equal(PreconditionCheckType.Error, projectMerger.CheckPreconditions());
-                PreconditionCheckResult inputFiles = Detail(projectMerger.PreconditionCheckResult, "Same input files");
+                PreconditionCheckResult inputFiles = TestProjects.Detail(projectMerger.PreconditionCheckResult, "Same input files");
                 Assert.Equal(PreconditionCheckType.Error, inputFiles.Type);
                 Assert.Empty(inputFiles.Details);
                 Assert.Contains("missing", inputFiles.Reason);
@@ -74,7 +69,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self"), TestProjects.Write("Other", name: "Renamed")))
             {
                 Assert.Equal(PreconditionCheckType.Warning, projectMerger.CheckPreconditions());
-                Assert.Equal(PreconditionCheckType.Ok, Detail(projectMerger.PreconditionCheckResult, "Same input files").Type);
+                Assert.Equal(PreconditionCheckType.Ok, TestProjects.Detail(projectMerger.PreconditionCheckResult, "Same input files").Type);
             }
         }
 
@@ -84,14 +79,14 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             using (var projectMerger = TestProjects.Merger(TestProjects.SampleSelf, TestProjects.SampleSelf))
             {
                 Assert.Equal(PreconditionCheckType.Error, projectMerger.CheckPreconditions());
-                Assert.Equal(PreconditionCheckType.Error, Detail(projectMerger.PreconditionCheckResult, "Not the same project").Type);
+                Assert.Equal(PreconditionCheckType.Error, TestProjects.Detail(projectMerger.PreconditionCheckResult, "Not the same project").Type);
             }
             using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self", ecu: ""), TestProjects.Write("Other")))
             {
                 Assert.Equal(PreconditionCheckType.Error, projectMerger.CheckPreconditions());
-                PreconditionCheckResult required = Detail(projectMerger.PreconditionCheckResult, "Required project information");
-                Assert.Equal(PreconditionCheckType.Error, Detail(required, "ECU Instance is specified").Type);
-                Assert.Null(Detail(projectMerger.PreconditionCheckResult, "Same SIP"));
+                PreconditionCheckResult required = TestProjects.Detail(projectMerger.PreconditionCheckResult, "Required project information");
+                Assert.Equal(PreconditionCheckType.Error, TestProjects.Detail(required, "ECU Instance is specified").Type);
+                Assert.Null(TestProjects.Detail(projectMerger.PreconditionCheckResult, "Same SIP"));
             }
             using (var projectMerger = TestProjects.Merger(TestProjects.SampleSelf, "missing.dpa"))
             {

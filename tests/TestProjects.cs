@@ -8,8 +8,8 @@ using Xunit;
 namespace Vector.DaVinci.ProjectMerge.Tests
 {
     /// <summary>
-    /// Finds the sample projects and the built stand-ins, writes project pairs into a temporary
-    /// folder, and pumps the Windows Forms messages while a test waits for the UI.
+    /// Finds the sample projects, the built stand-ins and a check's result, writes projects into a
+    /// temporary folder, and pumps the Windows Forms messages while a test waits for the UI.
     /// </summary>
     internal static class TestProjects
     {
@@ -68,6 +68,11 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return condition();
+        }
+
+        internal static Data.PreconditionCheckResult Detail(Data.PreconditionCheckResult result, string name)
+        {
+            return LinqHelper.Queries.FirstOrDefault(result.Details, d => d.Name == name);
         }
 
         internal static T Find<T>(Control parent, string name) where T : Control
