@@ -114,6 +114,10 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             {
                 Assert.Equal(PreconditionCheckType.Warning, projectMerger.CheckPreconditions());
                 Assert.Equal(PreconditionCheckType.Warning, TestProjects.Detail(projectMerger.PreconditionCheckResult, "Compatible DaVinci Developer version").Type);
+                PreconditionCheck developerCheck = LinqHelper.Queries.FirstOrDefault(Precondition.GetPreconditionChecks(projectMerger));
+                developerCheck.Execute(projectMerger.Data);
+                Assert.Equal(new[] { "Compatible DaVinci Developer version", "Warning", "Installed version does not support merging." },
+                    new[] { developerCheck.Result.Name, developerCheck.Result.Type.ToString(), developerCheck.Result.Reason });
                 Assert.False(projectMerger.SupportsMergeSoftwareDesign());
                 Assert.True(projectMerger.SupportsMergeECUConfiguration());
                 projectMerger.MergeSoftwareDesign(false);

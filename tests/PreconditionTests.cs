@@ -20,6 +20,8 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 developerCheck.Execute(projectMerger.Data);
                 Assert.Equal(PreconditionCheckType.Ok, developerCheck.Result.Type);
                 Assert.Equal(projectMerger.Data.SelfData.Developer.Path, developerCheck.Result.Value);
+                Assert.Equal(developerCheck.Name, developerCheck.Result.Name);
+                Assert.Equal("", developerCheck.Result.Reason + developerCheck.Result.Help);
 
                 var sameEcu = new ValueDataPreconditionCheck("Same ECU", "", "help", "reason", PreconditionCheckType.Error,
                     p => p.SelfData.EcuInstance, p => p.OtherData.EcuInstance, (a, b) => a == b);
@@ -30,7 +32,8 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 var differs = new ValueDataPreconditionCheck("Differs", "", "help", "reason", PreconditionCheckType.Error,
                     p => p.Self, p => p.Other, (a, b) => a == b);
                 differs.Execute(projectMerger.Data);
-                Assert.Equal(PreconditionCheckType.Initial, differs.Result.Type);
+                Assert.Equal(PreconditionCheckType.Error, differs.Result.Type);
+                Assert.Equal("reason", differs.Result.Reason);
 
                 var noCheck = new DataPreconditionCheck("None", "", "", "", PreconditionCheckType.Error, p => p.Self, null);
                 Assert.Equal("No action specified.", Assert.Throws<ApplicationException>(() => noCheck.Execute(projectMerger.Data)).Message);

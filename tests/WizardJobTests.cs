@@ -40,6 +40,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 Assert.False(Button(form, "bPrevious").Enabled);
                 Assert.False(Button(form, "bNext").Enabled);
                 Assert.Equal("&Cancel", Button(form, "bCancel").Text);
+                Assert.Equal(Button(form, "bCancel").Top, Button(form, "bNext").Parent.Top + Button(form, "bNext").Top);
             }
         }
 

@@ -28,9 +28,9 @@ namespace Vector.DaVinci.ProjectMerge
                 throw new System.ApplicationException("No action specified.");
             }
 
-            // Each run starts from a blank result typed Initial. Only a passing check changes
-            // Type, to Ok; Level is not copied into Result here.
-            Result = new PreconditionCheckResult();
+            // Each run starts from a result that carries the check's texts, typed as its Level.
+            // A passing check changes Type to Ok and clears Reason and Help.
+            Result = new PreconditionCheckResult() { Name = this.Name, Description = this.Description, Help = this.Help, Reason = this.Reason, Type = this.Level };
             Result.Value = GetValue(data);
 
             if (Check(Result.Value))

@@ -33,7 +33,7 @@ namespace Vector.DaVinci.ProjectMerge
                 throw new System.ApplicationException("No action specified.");
             }
 
-            Result = new PreconditionCheckResult();
+            Result = new PreconditionCheckResult() { Name = this.Name, Description = this.Description, Help = this.Help, Reason = this.Reason, Type = this.Level };
             Result.Value = GetValue(data);
             // Both values are stored on the result. OtherValue is the only field whose default is
             // null.

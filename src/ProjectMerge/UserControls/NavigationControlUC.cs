@@ -81,7 +81,7 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             // 
             // bPrevious
             // 
-            this.bPrevious.Location = new System.Drawing.Point(3, 4);
+            this.bPrevious.Location = new System.Drawing.Point(3, 0);
             this.bPrevious.Name = "bPrevious";
             this.bPrevious.Size = new System.Drawing.Size(75, 23);
             this.bPrevious.TabIndex = 0;
@@ -91,7 +91,7 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             // 
             // bNext
             // 
-            this.bNext.Location = new System.Drawing.Point(84, 4);
+            this.bNext.Location = new System.Drawing.Point(84, 0);
             this.bNext.Name = "bNext";
             this.bNext.Size = new System.Drawing.Size(75, 23);
             this.bNext.TabIndex = 1;
