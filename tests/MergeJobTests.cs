@@ -60,6 +60,8 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 Assert.Equal(0, api.UpdateECUProject("a.dpa"));
                 Assert.Equal(0, api.SaveWorkspaceAs("a.dpa", "new.dcf", "old.dcf", "XML"));
                 api.Wait = false;
+                api.Dispose();
+                Assert.Throws<ApplicationException>(() => api.NewWorkspace("a.dpa"));
             }
             Assert.Equal(new[]
             {

@@ -91,8 +91,10 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 Assert.Equal(PreconditionCheckType.Error, TestProjects.Detail(required, "ECU Instance is specified").Type);
                 Assert.Null(TestProjects.Detail(projectMerger.PreconditionCheckResult, "Same SIP"));
             }
-            using (var projectMerger = TestProjects.Merger(TestProjects.SampleSelf, "missing.dpa"))
+            using (var projectMerger = TestProjects.Merger(TestProjects.SampleSelf, TestProjects.SampleOther))
             {
+                Assert.True(projectMerger.IsValid());
+                projectMerger.Data = new ProjectMergeData() { Self = TestProjects.SampleSelf, Other = "missing.dpa" };
                 Assert.Equal(PreconditionCheckType.Error, projectMerger.CheckPreconditions());
                 Assert.Equal("Settings are not valid.", projectMerger.PreconditionCheckResult.Reason);
             }

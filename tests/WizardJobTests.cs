@@ -61,6 +61,11 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 Assert.True(mark.Right < tbOther.Left);
                 Assert.Contains(projectMerger.ValidationResults, r => r.Reason == "Other project does not exist." && r.Control == tbOther);
 
+                tbOther.Text = string.Empty;
+                Assert.True(TestProjects.PumpUntil(() => LinqHelper.Queries.FirstOrDefault(projectMerger.ValidationResults,
+                    r => r.Reason == "Other project is not specified." && r.Control == tbOther) != null));
+                Assert.Equal(controls + 1, tbOther.Parent.Controls.Count);
+
                 tbOther.Text = TestProjects.SampleOther;
                 Assert.True(TestProjects.PumpUntil(() => Button(form, "bNext").Enabled));
                 Assert.Equal(controls, tbOther.Parent.Controls.Count);
@@ -90,6 +95,38 @@ namespace Vector.DaVinci.ProjectMerge.Tests
 
                 Button(form, "bCancel").PerformClick();
                 Assert.True(TestProjects.PumpUntil(() => !form.Visible));
+            }
+        }
+
+        [Fact]
+        public void MergeLinksFollowTheToolsWhenTheMergePageIsEnteredAgain()
+        {
+            string tools = Path.GetDirectoryName(TestProjects.Write("Tools"));
+            string configurator = Path.Combine(tools, "Configurator.exe");
+            string developer = Path.Combine(tools, "DaVinciDEV.exe");
+            File.WriteAllText(configurator, "no version");
+            File.Copy(TestProjects.Developer, developer);
+            using (var projectMerger = TestProjects.Merger(TestProjects.Write("Self", cfg: configurator, dev: developer), TestProjects.Write("Other")))
+            using (var form = Start(projectMerger))
+            {
+                Assert.True(TestProjects.PumpUntil(() => Button(form, "bNext").Enabled));
+                Button(form, "bNext").PerformClick();
+                Assert.True(TestProjects.PumpUntil(() => Button(form, "bNext").Enabled));
+                Button(form, "bNext").PerformClick();
+                Button(form, "bPrevious").PerformClick();
+                Button(form, "bNext").PerformClick();
+                File.Copy(TestProjects.Configurator, configurator, true);
+                File.Copy(TestProjects.DeveloperApi, Path.Combine(tools, "DVDevApp.dll"));
+                Button(form, "bPrevious").PerformClick();
+                Button(form, "bNext").PerformClick();
+
+                foreach (string link in new[] { "pMergeECUConfiguration", "pMergeSoftwareDesign" })
+                {
+                    typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(TestProjects.Find<Panel>(form, link), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                }
+                Assert.True(TestProjects.PumpUntil(() => File.Exists(Path.Combine(tools, "Configurator.log"))));
+                Assert.True(File.Exists(Path.Combine(tools, "DVDevApp.log")));
             }
         }
 

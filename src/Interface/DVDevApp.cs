@@ -342,6 +342,13 @@ namespace Vector.DaVinci.Interface
                 }
 
                 _instance = IntPtr.Zero;
+                // The cached exports point into the freed library, so later calls throw instead.
+                _newWorkspaceDelegate = null;
+                _newWorkspaceModeDelegate = null;
+                _updateProjectDelegate = null;
+                _saveWorkspaceAsDelegate = null;
+                _projectMergeDelegate = null;
+                _setWaitDelegate = null;
             }
         }
         #endregion

@@ -50,8 +50,8 @@ namespace Vector.DaVinci.ProjectMerge
                     Result.Control.SendToBack();
 
                     Result.Control.Parent.Controls.Add(_pictureBox);
-                    // Each change is recorded as an undo action, which Unset runs in order.
-                    _undos.Add(() => Result.Control.Parent.Controls.Remove(_pictureBox));
+                    // Each change is recorded as an undo action, which Unset runs once, in order.
+                    _undos.Add(() => { Result.Control.Parent.Controls.Remove(_pictureBox); _pictureBox.Dispose(); });
 
                     _toolTip.SetToolTip(Result.Control, Result.Reason);
                     _toolTip.SetToolTip(_pictureBox, Result.Reason);
@@ -73,6 +73,7 @@ namespace Vector.DaVinci.ProjectMerge
                 {
                     undos();
                 }
+                _undos.Clear();
             }
         }
 

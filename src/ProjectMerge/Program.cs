@@ -41,9 +41,10 @@ namespace Vector.DaVinci.ProjectMerge
             }
             catch (WaitHandleCannotBeOpenedException)
             {
-                // Created owned by this process.
-                _m = new Mutex(true, name);
-                return true;
+                // Created owned by this process, unless another instance created it meanwhile.
+                bool createdNew;
+                _m = new Mutex(true, name, out createdNew);
+                return createdNew;
             }
         }
 

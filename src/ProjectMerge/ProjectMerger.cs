@@ -31,7 +31,7 @@ namespace Vector.DaVinci.ProjectMerge
         {
             get { return _data; }
             // The old instance is unsubscribed so that its later changes no longer mark this
-            // merger as modified.
+            // merger as modified; the new instance itself is validated afresh.
             set
             {
                 if (!ReferenceEquals(_data, value))
@@ -41,6 +41,7 @@ namespace Vector.DaVinci.ProjectMerge
                         _data.PropertyChanged -= Data_PropertyChanged;
                     }
                     _data = value;
+                    _dataModified = true;
                     if (_data != null)
                     {
                         _data.PropertyChanged += Data_PropertyChanged;
@@ -110,8 +111,12 @@ namespace Vector.DaVinci.ProjectMerge
                 throw new ApplicationException(
                     string.Format("Configurator does not support project merge." + "{0}Configurator: {1}", Environment.NewLine, this.Data.SelfData.CFG));
             }
-            // The configurator is started without waiting for it to finish.
-            new Process() { StartInfo = new ProcessStartInfo(this.Data.SelfData.CFG.Path, string.Format("-f \"{0}\" -mergeWith \"{1}\"", this.Data.Self, this.Data.Other)) }.Start();
+            // The configurator is started without waiting for it to finish; disposing the Process
+            // object only releases its handle.
+            using (Process process = new Process() { StartInfo = new ProcessStartInfo(this.Data.SelfData.CFG.Path, string.Format("-f \"{0}\" -mergeWith \"{1}\"", this.Data.Self, this.Data.Other)) })
+            {
+                process.Start();
+            }
         }
 
         internal void MergeSoftwareDesign(bool wait)

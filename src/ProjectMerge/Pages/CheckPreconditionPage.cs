@@ -41,6 +41,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             Header = "Precondition check";
 
             _preconditionCheckBackgroundWorker.DoWork += bgw_DoWork;
+            _preconditionCheckBackgroundWorker.RunWorkerCompleted += bgw_RunWorkerCompleted;
         }
 
         #endregion
@@ -64,6 +65,18 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             IsValid = (state <= Data.PreconditionCheckType.Warning);
         }
 
+        /// <summary>
+        /// A check that threw leaves the page invalid; it shows the Error state and the message.
+        /// </summary>
+        void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                SetPreconditionCheckState(CheckPreconditionState.Error);
+                MessageBox.Show(e.Error.Message, "Could not check preconditions", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private delegate void SetPreconditionCheckStateDelegate(CheckPreconditionState state);
 
         private CheckPreconditionState GetPreconditionCheckState(Data.PreconditionCheckType preconditionCheckType)
@@ -77,8 +90,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
                 case Vector.DaVinci.ProjectMerge.Data.PreconditionCheckType.Initial:
                     return CheckPreconditionState.Initial;
                 case PreconditionCheckType.Failure:
-                // Error is shown as Failed, so the Error branch of SetPreconditionCheckState is
-                // reached only if called with Error directly.
+                // Error is shown as Failed; the Error state is kept for a check that threw.
                 case Vector.DaVinci.ProjectMerge.Data.PreconditionCheckType.Error:
                     return CheckPreconditionState.Failed;
                 default:
@@ -178,13 +190,14 @@ namespace Vector.DaVinci.ProjectMerge.Pages
 
         private void bDetails_Click(object sender, EventArgs e)
         {
-            var form = new PreconditionCheckResultForm()
+            using (var form = new PreconditionCheckResultForm()
             {
                 Result = ProjectMerger.PreconditionCheckResult,
                 StartPosition = FormStartPosition.CenterParent
-            };
-
-            form.ShowDialog();
+            })
+            {
+                form.ShowDialog();
+            }
         }
     }
 }

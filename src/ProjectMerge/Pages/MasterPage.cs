@@ -23,6 +23,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
         public MasterPage()
         {
             InitializeComponent();
+            // Disposed with the page's components, so it can no longer tick on a disposed page.
+            this.components.Add(_validationTimer);
             _validationTimer.Tick += OnValidationTricker;
 
             this.RequiresValid = true;
@@ -55,8 +57,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             }
             protected set
             {
-                // Events and error marks change only on a transition, so repeated checks with the
-                // same outcome do not stack error handlers.
+                // Events fire only on a transition. A page that stays invalid gets its error marks
+                // redrawn below, since another result may be the failing one now.
                 if (!isValid.HasValue || (value != isValid.GetValueOrDefault()))
                 {
                     isValid = value;
@@ -82,6 +84,11 @@ namespace Vector.DaVinci.ProjectMerge.Pages
                             Invalid(this);
                         }
                     }
+                }
+                else if (!value)
+                {
+                    ResetValidations();
+                    ShowValidations(this.ProjectMerger.ValidationResults);
                 }
             }
         }

@@ -14,8 +14,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
         /// </summary>
         private List<object> disabled = new List<object>();
         /// <summary>
-        /// Keeps every EnableTimer created by Disable. Entries are never removed, so the list grows
-        /// by one for each click that is accepted.
+        /// Keeps each EnableTimer created by Disable until its tick has re-enabled the control.
         /// </summary>
         private List<Timer> enableTimers = new List<Timer>();
 
@@ -64,12 +63,12 @@ namespace Vector.DaVinci.ProjectMerge.Pages
         {
             base.OnPageEnter();
             
-            // Runs on every page entry. The Remove branches undo an earlier Add, and an
-            // unsupported link is added again each time the page is entered.
+            // Runs on every page entry. An unsupported link is added again each time the page is
+            // entered, so the Remove branches take out every earlier Add.
             if (ProjectMerger.SupportsMergeSoftwareDesign())
             {
                 this.pbMergeSoftwareDesign.Image = Properties.Resources.DaVinciDEV;
-                this.disabled.Remove(this.pMergeSoftwareDesign);
+                this.disabled.RemoveAll(o => o == this.pMergeSoftwareDesign);
             }
             else
             {
@@ -80,7 +79,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             if (ProjectMerger.SupportsMergeECUConfiguration())
             {
                 this.pbMergeECUConfiguration.Image = Properties.Resources.Window_32x32;
-                this.disabled.Remove(this.pMergeECUConfiguration);
+                this.disabled.RemoveAll(o => o == this.pMergeECUConfiguration);
             }
             else
             {
@@ -177,6 +176,9 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             {
                 this.Cursor = Cursors.Hand;
             }
+
+            this.enableTimers.Remove(timer);
+            timer.Dispose();
         }
     }
 }

@@ -137,7 +137,7 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             // 
             // pbExpander
             // 
-            this.pbExpander.Image = Resources.elapse;
+            this.pbExpander.Image = Resources.collapse;
             this.pbExpander.Location = new System.Drawing.Point(3, 3);
             this.pbExpander.Name = "pbExpander";
             this.pbExpander.Size = new System.Drawing.Size(15, 17);
