@@ -52,7 +52,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             File.Delete(DeveloperLog);
             using (var api = new DVDevApp())
             {
-                api.Int(TestProjects.DeveloperApi);
+                api.Init(TestProjects.DeveloperApi);
                 Assert.True(api.SupportsNewWorkspace() && api.SupportsNewWorkspaceMode() && api.SupportsUpdateECUProject()
                     && api.SupportsSaveWorkspaceAs() && api.SupportsProjectMerge() && api.SupportsWait());
                 Assert.Equal(0, api.NewWorkspace("a.dpa"));
@@ -79,7 +79,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             string library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libkernel32.so");
             using (var api = new DVDevApp())
             {
-                api.Int(library);
+                api.Init(library);
                 Assert.False(api.SupportsNewWorkspace() || api.SupportsNewWorkspaceMode() || api.SupportsUpdateECUProject()
                     || api.SupportsSaveWorkspaceAs() || api.SupportsProjectMerge() || api.SupportsWait());
                 Exception e = Assert.Throws<ApplicationException>(() => api.ProjectMerge("a.dpa", "b.dpa"));
@@ -88,7 +88,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
                 Assert.Throws<ApplicationException>(() => { api.Wait = true; });
             }
             var missing = new DVDevApp();
-            Assert.StartsWith("Could not load library", Assert.Throws<ApplicationException>(() => missing.Int("missing.dll")).Message);
+            Assert.StartsWith("Could not load library", Assert.Throws<ApplicationException>(() => missing.Init("missing.dll")).Message);
             Assert.False(missing.SupportsProjectMerge());
         }
 

@@ -52,7 +52,7 @@ namespace Vector.DaVinci.ProjectMerge.Tests
             Assert.False(ProjectMerger.CheckVersion(minimum, maximum, "7.0"));
             Assert.False(ProjectMerger.CheckVersion(Resources.DEV_MINIMUM_VERSION, null, "3.9.9899.5"));
             Assert.True(ProjectMerger.CheckVersion(Resources.DEV_MINIMUM_VERSION, null, "3.10"));
-            Assert.False(ProjectMerger.CheckVersionSave(minimum, maximum, null));
+            Assert.False(ProjectMerger.CheckVersionSafe(minimum, maximum, null));
             Assert.Throws<ApplicationException>(() => ProjectMerger.ParseVersionInformation("6.x"));
             Assert.Throws<ApplicationException>(() => ProjectMerger.ParseVersionInformation("1.2.3.4.5"));
         }

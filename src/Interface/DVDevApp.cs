@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace Vector.DaVinci.Interface
 {
     /// <summary>
-    /// Wraps a native library loaded by Int. Each export is looked up on first use and cached. The
+    /// Wraps a native library loaded by Init. Each export is looked up on first use and cached. The
     /// Supports methods test whether an export exists without calling it.
     /// </summary>
     internal class DVDevApp : IDisposable
@@ -51,7 +51,7 @@ namespace Vector.DaVinci.Interface
         private const string Method_ProjectMerge = "ProjectMerge";
 
         /// <summary>
-        /// Stays zero until Int succeeds and is zero again after Dispose. While it is zero, every
+        /// Stays zero until Init succeeds and is zero again after Dispose. While it is zero, every
         /// lookup yields zero, every Supports method returns false and every call throws.
         /// </summary>
         private IntPtr _instance = IntPtr.Zero;
@@ -78,7 +78,7 @@ namespace Vector.DaVinci.Interface
         /// The full path together with LOAD_WITH_ALTERED_SEARCH_PATH makes Windows resolve the
         /// library's dependencies from its own directory. Throws if loading fails.
         /// </summary>
-        public void Int(string library)
+        public void Init(string library)
         {
             Library = library;
             _instance = NativeMethods.LoadLibraryEx(Path.GetFullPath(library), IntPtr.Zero,
@@ -315,7 +315,7 @@ namespace Vector.DaVinci.Interface
 
         #region Utilities
         /// <summary>
-        /// Guards against a zero handle, so lookups before Int or after Dispose return zero without
+        /// Guards against a zero handle, so lookups before Init or after Dispose return zero without
         /// calling into Windows.
         /// </summary>
         private IntPtr GetProcAddress(IntPtr instance, string procedure)

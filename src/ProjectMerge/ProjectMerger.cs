@@ -239,7 +239,7 @@ namespace Vector.DaVinci.ProjectMerge
         /// Turns parse failures of any of the three strings into false, so a tool without a
         /// readable file version counts as unsupported instead of failing the check.
         /// </summary>
-        internal static bool CheckVersionSave(string minimumVersion, string maximumVersion, string version)
+        internal static bool CheckVersionSafe(string minimumVersion, string maximumVersion, string version)
         {
             try
             {
@@ -396,7 +396,7 @@ namespace Vector.DaVinci.ProjectMerge
         {
             FileVersionInfo cfgVersionInfo = FileVersionInfo.GetVersionInfo(cfgPath);
             cfgVersion = cfgVersionInfo.FileVersion;
-            return CheckVersionSave(Resources.CFG_MINIMUM_VERSION, Resources.CFG_MAXIMUM_VERSION_EXCLUDED, cfgVersion);
+            return CheckVersionSafe(Resources.CFG_MINIMUM_VERSION, Resources.CFG_MAXIMUM_VERSION_EXCLUDED, cfgVersion);
         }
 
         internal bool SupportsMergeECUConfiguration()
@@ -429,7 +429,7 @@ namespace Vector.DaVinci.ProjectMerge
                 if (System.IO.File.Exists(apiPath) && !_dvDevApps.TryGetValue(apiPath, out api))
                 {
                     api = new DVDevApp();
-                    api.Int(apiPath);
+                    api.Init(apiPath);
                     _dvDevApps.Add(apiPath, api);
                 }
             }
