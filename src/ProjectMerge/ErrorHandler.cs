@@ -40,21 +40,21 @@ namespace Vector.DaVinci.ProjectMerge
 
                 if (Result != null && Result.Control != null)
                 {
-                    var _pictureBox = new PictureBox() { SizeMode = PictureBoxSizeMode.Zoom, Image = global::Vector.DaVinci.ProjectMerge.Properties.Resources.Error8, Width = 10, Height = 10 };
+                    var pictureBox = new PictureBox() { SizeMode = PictureBoxSizeMode.Zoom, Image = global::Vector.DaVinci.ProjectMerge.Properties.Resources.Error8, Width = 10, Height = 10 };
                     // Places the icon 2 px left of the control. A control at Left 100 puts the 10
                     // px icon at Left 88, with Top lowered by 5.
-                    _pictureBox.Left = Result.Control.Left - _pictureBox.Width - 2; 
-                    _pictureBox.Top = Result.Control.Top + _pictureBox.Width / 2;
-                    _pictureBox.BringToFront();
-                    _pictureBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    pictureBox.Left = Result.Control.Left - pictureBox.Width - 2; 
+                    pictureBox.Top = Result.Control.Top + pictureBox.Width / 2;
+                    pictureBox.BringToFront();
+                    pictureBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                     Result.Control.SendToBack();
 
-                    Result.Control.Parent.Controls.Add(_pictureBox);
+                    Result.Control.Parent.Controls.Add(pictureBox);
                     // Each change is recorded as an undo action, which Unset runs once, in order.
-                    _undos.Add(() => { Result.Control.Parent.Controls.Remove(_pictureBox); _pictureBox.Dispose(); });
+                    _undos.Add(() => { Result.Control.Parent.Controls.Remove(pictureBox); pictureBox.Dispose(); });
 
                     _toolTip.SetToolTip(Result.Control, Result.Reason);
-                    _toolTip.SetToolTip(_pictureBox, Result.Reason);
+                    _toolTip.SetToolTip(pictureBox, Result.Reason);
                     
                     // RemoveAll clears every tooltip on this handler's own ToolTip, covering both
                     // the control and the icon.
@@ -69,9 +69,9 @@ namespace Vector.DaVinci.ProjectMerge
             {
                 set = false;
 
-                foreach (var undos in _undos)
+                foreach (var undo in _undos)
                 {
-                    undos();
+                    undo();
                 }
                 _undos.Clear();
             }

@@ -15,7 +15,7 @@ namespace Vector.DaVinci.ProjectMerge
         /// Kept in a static field so the named mutex stays referenced while the dialog runs; other
         /// processes find it by name.
         /// </summary>
-        private static Mutex _m;
+        private static Mutex _mutex;
 
         #region internal methods
 
@@ -43,7 +43,7 @@ namespace Vector.DaVinci.ProjectMerge
             {
                 // Created owned by this process, unless another instance created it meanwhile.
                 bool createdNew;
-                _m = new Mutex(true, name, out createdNew);
+                _mutex = new Mutex(true, name, out createdNew);
                 return createdNew;
             }
         }
@@ -65,7 +65,7 @@ namespace Vector.DaVinci.ProjectMerge
 
                 using (var projectMerger = new ProjectMerger())
                 {
-                    var forms = new ProjectMergeForm();
+                    var form = new ProjectMergeForm();
 
                     // parse commandline if any
                     if (Environment.GetCommandLineArgs().Length > 1)
@@ -87,8 +87,8 @@ namespace Vector.DaVinci.ProjectMerge
                     {
                         throw new ApplicationException("Project Merge Assistant cannot run parallel.");
                     }
-                    forms.Init(projectMerger);
-                    forms.ShowDialog();
+                    form.Init(projectMerger);
+                    form.ShowDialog();
 
                 }
             }

@@ -25,7 +25,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             InitializeComponent();
             // Disposed with the page's components, so it can no longer tick on a disposed page.
             this.components.Add(_validationTimer);
-            _validationTimer.Tick += OnValidationTricker;
+            _validationTimer.Tick += OnValidationTimerTick;
 
             this.RequiresValid = true;
             this.ValidationDelay = 500;
@@ -201,7 +201,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
 
         }
 
-        protected void OnValidationTricker(object sender, EventArgs e)
+        protected void OnValidationTimerTick(object sender, EventArgs e)
         {
             // Stopped first so the timer fires only once per burst of edits.
             StopDelayValidation();

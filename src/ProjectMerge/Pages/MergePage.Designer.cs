@@ -57,8 +57,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.pbMergeECUConfiguration.TabIndex = 1;
             this.pbMergeECUConfiguration.TabStop = false;
             this.pbMergeECUConfiguration.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeEcuConfigurationEventHandler);
-            this.pbMergeECUConfiguration.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.pbMergeECUConfiguration.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.pbMergeECUConfiguration.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.pbMergeECUConfiguration.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // pbMergeSoftwareDesign
             // 
@@ -70,8 +70,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.pbMergeSoftwareDesign.TabIndex = 1;
             this.pbMergeSoftwareDesign.TabStop = false;
             this.pbMergeSoftwareDesign.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeSoftwareDesignEventHandler);
-            this.pbMergeSoftwareDesign.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.pbMergeSoftwareDesign.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.pbMergeSoftwareDesign.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.pbMergeSoftwareDesign.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // pMergeSoftwareDesign
             // 
@@ -82,8 +82,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.pMergeSoftwareDesign.Size = new System.Drawing.Size(211, 41);
             this.pMergeSoftwareDesign.TabIndex = 3;
             this.pMergeSoftwareDesign.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeSoftwareDesignEventHandler);
-            this.pMergeSoftwareDesign.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.pMergeSoftwareDesign.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.pMergeSoftwareDesign.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.pMergeSoftwareDesign.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // label1
             // 
@@ -96,8 +96,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.label1.Text = "Merge DaVinci workspace...";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeSoftwareDesignEventHandler);
-            this.label1.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.label1.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.label1.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.label1.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // pMergeECUConfiguration
             // 
@@ -110,8 +110,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.pMergeECUConfiguration.Size = new System.Drawing.Size(211, 45);
             this.pMergeECUConfiguration.TabIndex = 4;
             this.pMergeECUConfiguration.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeEcuConfigurationEventHandler);
-            this.pMergeECUConfiguration.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.pMergeECUConfiguration.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.pMergeECUConfiguration.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.pMergeECUConfiguration.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // label2
             // 
@@ -124,8 +124,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             this.label2.Text = "Merge ECU configuration...";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MergeEcuConfigurationEventHandler);
-            this.label2.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
-            this.label2.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
+            this.label2.MouseEnter += new System.EventHandler(this.MergeLink_MouseEnter);
+            this.label2.MouseLeave += new System.EventHandler(this.MergeLink_MouseLeave);
             // 
             // MergePage
             // 

@@ -26,7 +26,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             Description = "Start the DaVinci tools to merge the DaVinci workspace and the ECU configuration files.";
         }
 
-        private void pictureBox1_MouseEnter(object sender, EventArgs e)
+        private void MergeLink_MouseEnter(object sender, EventArgs e)
         {
             if (IsEnable(sender))
             {
@@ -34,7 +34,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             }
         }
 
-        private void pictureBox1_MouseLeave(object sender, EventArgs e)
+        private void MergeLink_MouseLeave(object sender, EventArgs e)
         {
             this.Cursor = Cursors.Default;
         }

@@ -103,9 +103,9 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             }
         }
 
-        private void ShowResultDetails(PreconditionCheckResult precondtionCheckResult)
+        private void ShowResultDetails(PreconditionCheckResult preconditionCheckResult)
         {
-            preconditionCheckDetailsUC1.Result = precondtionCheckResult;
+            preconditionCheckDetailsUC1.Result = preconditionCheckResult;
         }
 
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)

@@ -116,7 +116,7 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             this.bCancel.TabIndex = 5;
             this.bCancel.Text = "&Cancel";
             this.bCancel.UseVisualStyleBackColor = true;
-            this.bCancel.Click += new System.EventHandler(this.bCanel_Click);
+            this.bCancel.Click += new System.EventHandler(this.bCancel_Click);
             // 
             // progressControlUC1
             // 
@@ -213,7 +213,7 @@ namespace Vector.DaVinci.ProjectMerge.UserControls
             }
         }
 
-        private void bCanel_Click(object sender, EventArgs e)
+        private void bCancel_Click(object sender, EventArgs e)
         {
             Wizard.Cancel();
         }
