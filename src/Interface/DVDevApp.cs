@@ -24,19 +24,19 @@ namespace Vector.DaVinci.Interface
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate int UpdateProjectDelegate(string dpaFile);
 
-        [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate int SaveWorkspaceAsDelegate(string dpaFile, string newWorkspaceFile, string oldWorkspaceFile, string format);
 
         /// <summary>
         /// Returns nothing, so the merge gives the caller no status.
         /// </summary>
-        [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Winapi)]
+        [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         public delegate void ProjectMergeDelegate(string self, string other);
 
         /// <summary>
         /// By default a bool is marshalled as a 4-byte Win32 BOOL.
         /// </summary>
-        [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Winapi)]
+        [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         public delegate void SetWaitDelegate(bool wait);
 
         private const string Method_OpenWorkspace = "OpenWorkspace";

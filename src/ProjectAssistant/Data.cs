@@ -37,7 +37,7 @@ namespace Vector.DaVinci.ProjectAssistant
         public Data()
         {
             GenericProperties = new List<GenericProperty>();
-            InputFiles = new System.Collections.Generic.List<File>();
+            InputFiles = new List<File>();
 
             SIP = new File(null);
             Developer = new File(null);
@@ -69,7 +69,7 @@ namespace Vector.DaVinci.ProjectAssistant
 
         public GenericProperty()
         {
-            GenericProperties = new System.Collections.Generic.List<GenericProperty>();
+            GenericProperties = new List<GenericProperty>();
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Vector.DaVinci.ProjectMerge.Pages
 
             // Relies on the enum ordering of PreconditionCheckType: only values at or below
             // Warning count as valid for moving on.
-            IsValid = (state <= Data.PreconditionCheckType.Warning);
+            IsValid = (state <= PreconditionCheckType.Warning);
         }
 
         /// <summary>
@@ -79,19 +79,19 @@ namespace Vector.DaVinci.ProjectMerge.Pages
 
         private delegate void SetPreconditionCheckStateDelegate(CheckPreconditionState state);
 
-        private CheckPreconditionState GetPreconditionCheckState(Data.PreconditionCheckType preconditionCheckType)
+        private CheckPreconditionState GetPreconditionCheckState(PreconditionCheckType preconditionCheckType)
         {
             switch (preconditionCheckType)
             {
-                case Vector.DaVinci.ProjectMerge.Data.PreconditionCheckType.Ok:
+                case PreconditionCheckType.Ok:
                     return CheckPreconditionState.Passed;
                 case PreconditionCheckType.Warning:
                     return CheckPreconditionState.Warning;
-                case Vector.DaVinci.ProjectMerge.Data.PreconditionCheckType.Initial:
+                case PreconditionCheckType.Initial:
                     return CheckPreconditionState.Initial;
                 case PreconditionCheckType.Failure:
                 // Error is shown as Failed; the Error state is kept for a check that threw.
-                case Vector.DaVinci.ProjectMerge.Data.PreconditionCheckType.Error:
+                case PreconditionCheckType.Error:
                     return CheckPreconditionState.Failed;
                 default:
                     return CheckPreconditionState.Initial;
