@@ -16,8 +16,8 @@ namespace Vector.DaVinci.ProjectMerge.Pages
             tbOther.TextChanged += StartDelayValidation;
 
             // Both ids report on the same box, so either failing marks tbOther.
-            AddValidationBinding(1, tbOther);
-            AddValidationBinding(0, tbOther);
+            AddValidationBinding((int)ProjectMergeDataValidator.Errors.OtherDoesNotExists, tbOther);
+            AddValidationBinding((int)ProjectMergeDataValidator.Errors.OtherNotSelected, tbOther);
         }
 
         private void ShowContextMenu()
