@@ -42,10 +42,7 @@ namespace Vector.DaVinci.Interface
         private const string Method_OpenWorkspace = "OpenWorkspace";
         private const string Method_NewWorkspace = "NewWorkspace";
         private const string Method_NewWorkspaceMode = "NewWorkspaceMode";
-        /// <summary>
-        /// The export name differs from the constant's name.
-        /// </summary>
-        private const string Method_UpdateWorkspace = "UpdateECUProject";
+        private const string Method_UpdateECUProject = "UpdateECUProject";
         private const string Method_SaveWorkspaceAs = "SaveWorkspaceAs";
         private const string Method_SetWait = "SetWait";
         private const string Method_ProjectMerge = "ProjectMerge";
@@ -171,7 +168,7 @@ namespace Vector.DaVinci.Interface
             {
                 if (_updateProjectDelegate == null)
                 {
-                    IntPtr p = GetProcAddress(_instance, Method_UpdateWorkspace);
+                    IntPtr p = GetProcAddress(_instance, Method_UpdateECUProject);
                     if (p != IntPtr.Zero)
                     {
                         _updateProjectDelegate = (UpdateProjectDelegate)Marshal.GetDelegateForFunctionPointer(
